@@ -1,0 +1,1 @@
+<%@ Application Inherits="DataGridVB.Global" Language="C#" %>
