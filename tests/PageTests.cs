@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+
 namespace DataGridVB.Tests;
 
 [Collection("site")]
@@ -12,5 +14,27 @@ public class PageTests
     {
         await browser.Open(page);
         Assert.Contains("<form method=\"post\"", browser.Html);
+    }
+
+    [Fact]
+    public async Task CustomerListLinksEachRowToItsDetailPage()
+    {
+        await browser.Open("DataGridDemo4.aspx");
+        var links = Regex.Matches(browser.Html, @"<a href=""(DataGridDemo4_Detail.aspx\?CustomerID=(\w+))"">\2</a>");
+        Assert.Equal(12, links.Count);
+        Assert.Contains("Ember & Ash Grocers", browser.Row("EMBER"));
+
+        await browser.Open(links[1].Groups[1].Value);
+        Assert.Equal("Customer ID Value Passed in is: BRICK", browser.Text("Label1"));
+    }
+
+    [Fact]
+    public async Task DetailPageEncodesTheIdAndShowsNothingWithoutOne()
+    {
+        await browser.Open("DataGridDemo4_Detail.aspx?CustomerID=A%22%26B");
+        Assert.Contains("is: A&quot;&amp;B</span>", browser.Html);
+
+        await browser.Open("DataGridDemo4_Detail.aspx");
+        Assert.Equal("Customer ID Value Passed in is: ", browser.Text("Label1"));
     }
 }
