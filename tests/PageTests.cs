@@ -37,4 +37,15 @@ public class PageTests
         await browser.Open("DataGridDemo4_Detail.aspx");
         Assert.Equal("Customer ID Value Passed in is: ", browser.Text("Label1"));
     }
+
+    [Fact]
+    public async Task ButtonReadsTheXmlFileIntoTheBoxesAndTheGrid()
+    {
+        await browser.Open("ADONETDemo2.aspx");
+        await browser.Post(new() { ["Button1"] = "Read the file" });
+
+        Assert.Equal(["Alpha Office Supply", "Mira Holt", "555-0101"], [browser.Text("txtCompany"), browser.Text("txtContact"), browser.Text("txtPhone")]);
+        Assert.Contains("<td>Ember & Ash Grocers</td>", browser.Row("EMBER"));
+        Assert.Contains("555-0190", browser.Row("IVORY"));
+    }
 }
