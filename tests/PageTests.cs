@@ -48,4 +48,17 @@ public class PageTests
         Assert.Contains("<td>Ember & Ash Grocers</td>", browser.Row("EMBER"));
         Assert.Contains("555-0190", browser.Row("IVORY"));
     }
+
+    [Fact]
+    public async Task ListCountsRowsMarksSalesRepresentativesAndShowsTheTotal()
+    {
+        await browser.Open("DataGridDemo1.aspx");
+
+        Assert.Equal("12 Rows Returned", browser.Text("lblResults"));
+        var rows = Regex.Matches(browser.Html, @">([A-Z]{5})</td>").Select(id => browser.Row(id.Value)).ToList();
+        Assert.Equal(12, rows.Count);
+        Assert.All(rows, row => Assert.Equal(row.Contains(">Sales Representative<"), row.Contains("<td style=\"background-color:Yellow;\">Sales Representative</td>")));
+        Assert.Contains(rows, row => row.Contains("Yellow"));
+        Assert.Contains("<td align=\"right\">Total Amount of Rows in this Query: 12</td>", browser.Html);
+    }
 }
