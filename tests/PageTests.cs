@@ -61,4 +61,37 @@ public class PageTests
         Assert.Contains(rows, row => row.Contains("Yellow"));
         Assert.Contains("<td align=\"right\">Total Amount of Rows in this Query: 12</td>", browser.Html);
     }
+
+    [Fact]
+    public async Task HeaderClicksSortAndPagingKeepsTheOrder()
+    {
+        await browser.Open("DataGridDemo5.aspx");
+        await browser.Click("ContactName", browser.Html);
+        Assert.EndsWith("ORDER BY [ContactName] ASC", browser.Text("txtSQLStatement"));
+        AssertSorted(2);
+
+        await browser.Click("ContactName", browser.Html);
+        Assert.EndsWith("ORDER BY [ContactName] DESC", browser.Text("txtSQLStatement"));
+        AssertSorted(2, descending: true);
+
+        await browser.Click("Address", browser.Html);
+        Assert.EndsWith("ORDER BY [Address] ASC", browser.Text("txtSQLStatement"));
+        AssertSorted(4);
+        var lastOnFirstPage = browser.Rows()[^1][4];
+
+        await browser.Click("2", browser.Html);
+        Assert.EndsWith("ORDER BY [Address] ASC", browser.Text("txtSQLStatement"));
+        Assert.Equal(5, browser.Rows().Count);
+        Assert.True(string.CompareOrdinal(lastOnFirstPage, browser.Rows()[0][4]) < 0);
+        AssertSorted(4);
+    }
+
+    void AssertSorted(int column, bool descending = false)
+    {
+        var values = browser.Rows().Select(row => row[column]).ToList();
+        var sorted = values.Order(StringComparer.Ordinal).ToList();
+        if (descending)
+            sorted.Reverse();
+        Assert.Equal(sorted, values);
+    }
 }

@@ -59,7 +59,7 @@ public sealed class Browser
 
     /// <summary>What a link button or a grid header does: posts the form with its control as __EVENTTARGET.</summary>
     public Task Click(string linkText, string within) =>
-        Post(new() { ["__EVENTTARGET"] = Regex.Match(within, $@"__doPostBack\('([^']+)',''\)"">{Regex.Escape(linkText)}<").Groups[1].Value });
+        Post(new() { ["__EVENTTARGET"] = Regex.Match(WebUtility.HtmlDecode(within), $@"__doPostBack\('([^']+)',''\)"">{Regex.Escape(linkText)}<").Groups[1].Value });
 
     /// <summary>Posts the form with the fields given changed, and a submit button's name and value among them.</summary>
     public async Task Post(Dictionary<string, string> changes)
@@ -80,6 +80,11 @@ public sealed class Browser
 
     /// <summary>The grid row, &lt;tr&gt; to &lt;/tr&gt;, that holds the text given.</summary>
     public string Row(string text) => Regex.Match(Html, $@"<tr>((?!</tr>).)*{Regex.Escape(text)}((?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+
+    /// <summary>The cells of each grid row whose cells hold only text.</summary>
+    public List<string[]> Rows() => Regex.Matches(Html, @"<tr>(.*?)</tr>", RegexOptions.Singleline)
+        .Select(row => Regex.Matches(row.Value, @"<td>([^<]*)</td>").Select(cell => cell.Groups[1].Value).ToArray())
+        .Where(cells => cells.Length > 0).ToList();
 
     /// <summary>The value of the text box, or the text of the label, whose id is given.</summary>
     public string Text(string id)
