@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.RegularExpressions;
 
 namespace DataGridVB.Tests;
@@ -85,6 +86,29 @@ public class PageTests
         Assert.True(string.CompareOrdinal(lastOnFirstPage, browser.Rows()[0][4]) < 0);
         AssertSorted(4);
     }
+
+    [Fact]
+    public async Task EditUpdatesEncodedValuesAndCancelSavesNothing()
+    {
+        await browser.Open("DataGridDemo6.aspx");
+        await browser.Click("Edit", browser.Row("HAVEN"));
+        Assert.Equal(["Tom Price", "Owner", "16 Market Square"], Boxes().Values);
+
+        await browser.Click("Update", browser.Row("HAVEN"), Boxes().Keys.Zip(["Tom & Tim", "Owner < Manager", "16 Market Square"]).ToDictionary());
+        Assert.StartsWith("Record Updated:", browser.Text("lblMessage"));
+        Assert.Empty(Boxes());
+        Assert.Contains("<td>Tom &amp; Tim</td><td>Owner &lt; Manager</td>", browser.Row("HAVEN"));
+
+        await browser.Click("Edit", browser.Row("HAVEN"));
+        Assert.Equal(["Tom & Tim", "Owner < Manager", "16 Market Square"], Boxes().Values);
+
+        await browser.Click("Cancel", browser.Row("HAVEN"), Boxes().Keys.ToDictionary(name => name, name => "changed"));
+        Assert.Empty(Boxes());
+        Assert.Contains("<td>Tom &amp; Tim</td><td>Owner &lt; Manager</td><td>16 Market Square</td>", browser.Row("HAVEN"));
+    }
+
+    Dictionary<string, string> Boxes() => Regex.Matches(browser.Row("HAVEN"), @"<input type=""text"" value=""([^""]*)"" name=""([^""]+)""")
+        .ToDictionary(box => box.Groups[2].Value, box => WebUtility.HtmlDecode(box.Groups[1].Value));
 
     void AssertSorted(int column, bool descending = false)
     {

@@ -57,9 +57,9 @@ public sealed class Browser
         Html = await Read(await http.GetAsync(page));
     }
 
-    /// <summary>What a link button or a grid header does: posts the form with its control as __EVENTTARGET.</summary>
-    public Task Click(string linkText, string within) =>
-        Post(new() { ["__EVENTTARGET"] = Regex.Match(WebUtility.HtmlDecode(within), $@"__doPostBack\('([^']+)',''\)"">{Regex.Escape(linkText)}<").Groups[1].Value });
+    /// <summary>What a link button or a grid header does: posts the form, with the fields given changed, and its control as __EVENTTARGET.</summary>
+    public Task Click(string linkText, string within, Dictionary<string, string>? changes = null) =>
+        Post(new(changes ?? []) { ["__EVENTTARGET"] = Regex.Match(WebUtility.HtmlDecode(within), $@"__doPostBack\('([^']+)',''\)"">{Regex.Escape(linkText)}<").Groups[1].Value });
 
     /// <summary>Posts the form with the fields given changed, and a submit button's name and value among them.</summary>
     public async Task Post(Dictionary<string, string> changes)
