@@ -7,9 +7,12 @@ cd "$(dirname "$0")"
 dotnet build src/DataGridVB.csproj
 dotnet build stubs/SqlServer/SqlServer.csproj -o stubs/SqlServer/bin/out
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
+# Waits until the process started last listens on the port given.
+listening() { until (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; do kill -0 $!; sleep 0.2; done; }
 dotnet stubs/SqlServer/bin/out/SqlServer.dll src/App_Data/Customers.sql &
-until (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; do kill -0 $!; sleep 0.2; done
+listening 1433
 fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:9000 &
+listening 9000
 mkdir -p host/temp
 nginx -p "$PWD" -c host/nginx.conf -e stderr &
 wait -n
