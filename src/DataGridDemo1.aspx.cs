@@ -76,6 +76,8 @@ namespace DataGridVB
             // this source would need a table instead.
             DataGrid1.DataSource = objDR;
             DataGrid1.DataBind();
+            objDR.Close();
+            objConn.Close();
 
             // Items counts only data rows, not header or footer, so an empty table shows "0 Rows
             // Returned".

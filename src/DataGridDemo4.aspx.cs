@@ -54,6 +54,8 @@ namespace DataGridVB
 
                 DataGrid1.DataSource = objDR;
                 DataGrid1.DataBind();
+                objDR.Close();
+                objConn.Close();
             }
         }
     }

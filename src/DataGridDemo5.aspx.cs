@@ -70,6 +70,7 @@ namespace DataGridVB
             // Rows are loaded into a table because DataGrid paging needs a source that can be
             // counted and indexed, which a reader cannot.
             objDA.Fill(objDS, "Customers");
+            objConn.Close();
 
             DataGrid1.DataSource = objDS.Tables["Customers"];
             DataGrid1.DataBind();

@@ -62,6 +62,7 @@ namespace DataGridVB
             SqlDataAdapter objDA = new SqlDataAdapter(strSQL, objConn);
             DataSet objDS = new DataSet();
             objDA.Fill(objDS, "Customers");
+            objConn.Close();
 
             DataGrid1.DataSource = objDS.Tables["Customers"];
             DataGrid1.DataBind();
