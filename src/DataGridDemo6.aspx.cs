@@ -102,18 +102,18 @@ namespace DataGridVB
             objCommand = new SqlCommand(strSQL2, objConn);
 
             SqlParameter objParam;
-            // The sizes follow the column widths; longer values are cut to the parameter size when
-            // sent.
+            // The key's size follows its column width. The text fields take the size of their
+            // HTML encoded value, so encoding never cuts them; the database checks the width.
             objParam = new SqlParameter("@CustomerID", SqlDbType.NVarChar, 5);
             objCommand.Parameters.Add(objParam);
 
-            objParam = new SqlParameter("@ContactName", SqlDbType.NVarChar, 50);
+            objParam = new SqlParameter("@ContactName", SqlDbType.NVarChar);
             objCommand.Parameters.Add(objParam);
 
-            objParam = new SqlParameter("@ContactTitle", SqlDbType.NVarChar, 50);
+            objParam = new SqlParameter("@ContactTitle", SqlDbType.NVarChar);
             objCommand.Parameters.Add(objParam);
 
-            objParam = new SqlParameter("@Address", SqlDbType.NVarChar, 50); //size of your database
+            objParam = new SqlParameter("@Address", SqlDbType.NVarChar);
             objCommand.Parameters.Add(objParam);
 
             //Set the Client ID to be editted
