@@ -61,7 +61,14 @@ namespace DataGridVB
             DataSet objDataSet = new DataSet();
             // InferSchema builds the tables from the elements found, so column names follow the
             // file's element names.
-            objDataSet.ReadXml(objReader, XmlReadMode.InferSchema);
+            try
+            {
+                objDataSet.ReadXml(objReader, XmlReadMode.InferSchema);
+            }
+            finally
+            {
+                objReader.Close();
+            }
             //Navigate the dataset and print the results.
             DataRow objRow;
             // An empty file or an empty first table throws here before anything is shown.
