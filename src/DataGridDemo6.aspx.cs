@@ -148,9 +148,8 @@ namespace DataGridVB
             }
             catch (SqlException err)
             {
-                SqlException sqlErr = (SqlException)err;
                 // 2627 is the SQL Server error number for a primary or unique key violation.
-                if (sqlErr.Number == 2627)
+                if (err.Number == 2627)
                 {
                     lblMessage.Text = "ERROR: A record already exists with the same primary key";
                 }
