@@ -96,10 +96,10 @@ namespace DataGridVB
 
             TextBox objtxt;
 
-            string strSQL2 = "UPDATE Customers SET ContactName = @ContactName, ContactTitle = @ContactTitle, Address = @Address";
-            strSQL2 += "\r\n" + "where CustomerID = @CustomerID";
+            string strSQL = "UPDATE Customers SET ContactName = @ContactName, ContactTitle = @ContactTitle, Address = @Address";
+            strSQL += "\r\n" + "where CustomerID = @CustomerID";
 
-            objCommand = new SqlCommand(strSQL2, objConn);
+            objCommand = new SqlCommand(strSQL, objConn);
 
             SqlParameter objParam;
             // The key's size follows its column width. The text fields take the size of their
