@@ -28,7 +28,7 @@ namespace DataGridVB
         /// Starts false on each request, so the first item the grid creates, normally the header,
         /// is skipped by DataGrid1_ItemCreated.
         /// </summary>
-        public bool bln;
+        public bool blnFirstItemCreated;
 
         //注意: 以下占位符声明是 Web 窗体设计器所必需的。
         //不要删除或移动该声明。
@@ -104,16 +104,16 @@ namespace DataGridVB
         {
             // Items.Count is read while the grid is still creating rows, so each total shows only
             // the rows created before that item.
-            if (bln)
+            if (blnFirstItemCreated)
             {
                 //Put total amount of rows returned as text at the top of the Grid
-                TableCell strTotal = e.Item.Cells[0];
-                strTotal.Text = "Total Amount of Rows in this Query: " + (DataGrid1.Items.Count).ToString();
-                strTotal.HorizontalAlign = HorizontalAlign.Right;
+                TableCell objCell = e.Item.Cells[0];
+                objCell.Text = "Total Amount of Rows in this Query: " + (DataGrid1.Items.Count).ToString();
+                objCell.HorizontalAlign = HorizontalAlign.Right;
             }
             // Set after the check, so only the very first created item is left without the total
             // text.
-            bln = true;
+            blnFirstItemCreated = true;
         }
     }
 }
