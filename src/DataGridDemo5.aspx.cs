@@ -57,7 +57,7 @@ namespace DataGridVB
 
         private void FillGrid(string strSQL)
         {
-            txtSQLStatement.Text = "" + strSQL;
+            txtSQLStatement.Text = strSQL;
             // Paging reruns this exact text, so a sorted result keeps its order when the page
             // changes.
             ViewState["currentSQL"] = strSQL;
@@ -97,7 +97,7 @@ namespace DataGridVB
             strSortDir = "ASC";
             // A repeat click on the same column uses the stored direction and then flips it for
             // the next click, so clicks alternate ASC, DESC, ASC.
-            if (e.SortExpression.ToString() == ViewState["sortField"].ToString())
+            if (e.SortExpression == ViewState["sortField"].ToString())
             {
                 strSortDir = ViewState["sortDirection"].ToString();
 
